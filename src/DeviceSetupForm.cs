@@ -367,7 +367,7 @@ namespace NGN_3A_Control.NET {
             tb.Text = ((int)double.Parse(tb.Text)).ToString();
             // Accepts 0 to 999 after truncation.
             if (int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 999) {
-                errorProvider1.SetError((Control)sender, Properties.Resources.valCalZero);
+                errorProvider1.SetError((Control)sender, Properties.Resources.valCalSpan);
                 this.Focus();
             }
             else {
