@@ -69,7 +69,9 @@ namespace NGN_3A_Control.NET {
         /// </summary>
         private bool hasValidationError(Control parent) {
             foreach (Control c in parent.Controls) {
-                if (this.errorProvider1.GetError(c).Length > 0 || hasValidationError(c)) {
+                // Under Mono, ErrorProvider adds an unnamed error window beside each control it is
+                // asked about; asking about those windows too would add windows without end.
+                if (c.Name.Length > 0 && (this.errorProvider1.GetError(c).Length > 0 || hasValidationError(c))) {
                     return true;
                 }
             }
@@ -82,7 +84,7 @@ namespace NGN_3A_Control.NET {
 
                 // be sure no validation errors
                 foreach(Control c in this.Controls) {
-                    if(this.errorProvider1.GetError(c).Length > 0 || hasValidationError(c)) {
+                    if(c.Name.Length > 0 && (this.errorProvider1.GetError(c).Length > 0 || hasValidationError(c))) {
                         MessageBox.Show(Properties.Resources.vaildationFailed);
                         return;
                     }

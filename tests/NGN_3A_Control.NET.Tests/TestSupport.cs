@@ -44,9 +44,9 @@ namespace NGN_3A_Control.NET.Tests {
         }
 
         /// <summary>
-        /// Closes every message box that opens from now on and keeps its text.
+        /// Closes the next message box that opens and keeps its text.
         /// </summary>
-        protected static List<string> CloseMessageBoxes() {
+        protected static List<string> CloseMessageBox() {
             var texts = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) => {
@@ -55,6 +55,7 @@ namespace NGN_3A_Control.NET.Tests {
                     if (field != null) {
                         texts.Add((string)field.GetValue(f));
                         f.Close();
+                        timer.Stop();
                     }
                 }
             };
