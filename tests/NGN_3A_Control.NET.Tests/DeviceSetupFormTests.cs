@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace NGN_3A_Control.NET.Tests {
-    public class DeviceSetupFormTests : TestBase, IDisposable {
-        readonly StandIn standIn = new StandIn();
-        readonly Neph neph;
+    public class DeviceSetupFormTests : StandInTests {
         readonly DeviceSetupForm form;
 
         public DeviceSetupFormTests() {
@@ -16,11 +14,10 @@ namespace NGN_3A_Control.NET.Tests {
             form.Show();
         }
 
-        public void Dispose() {
+        public override void Dispose() {
             form.Close();
             form.Dispose();
-            neph.Disconnect();
-            standIn.Dispose();
+            base.Dispose();
         }
 
         string Text(string name) {

@@ -5,19 +5,20 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace NGN_3A_Control.NET.Tests {
-    public class MainFormTests : TestBase, IDisposable {
-        readonly StandIn standIn = new StandIn();
-        readonly MainForm form = new MainForm(new Neph());
+    public class MainFormTests : StandInTests {
+        readonly MainForm form;
 
         public MainFormTests() {
+            neph = new Neph();
+            form = new MainForm(neph);
             form.Show();
         }
 
-        public void Dispose() {
+        public override void Dispose() {
             if (Find<Button>(form, "StartStopBTN").Text == Properties.Resources.BtnTxt_Stop) Click("StartStopBTN");
             form.Close();
             form.Dispose();
-            standIn.Dispose();
+            base.Dispose();
         }
 
         string Status {

@@ -5,15 +5,7 @@ using System.Threading;
 using Xunit;
 
 namespace NGN_3A_Control.NET.Tests {
-    public class NephTests : TestBase, IDisposable {
-        readonly StandIn standIn = new StandIn();
-        Neph neph;
-
-        public void Dispose() {
-            if (neph != null) neph.Disconnect();
-            standIn.Dispose();
-        }
-
+    public class NephTests : StandInTests {
         [Fact]
         public void ConnectFromRunModeEntersTheSerialLoop() {
             neph = new Neph();

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace NGN_3A_Control.NET.Tests {
-    public class TestRoutinesFrmTests : TestBase, IDisposable {
-        readonly StandIn standIn = new StandIn();
-        readonly Neph neph;
+    public class TestRoutinesFrmTests : StandInTests {
         readonly TestRoutinesFrm form;
 
         public TestRoutinesFrmTests() {
@@ -15,10 +13,9 @@ namespace NGN_3A_Control.NET.Tests {
             form.Show();
         }
 
-        public void Dispose() {
+        public override void Dispose() {
             form.Dispose();
-            neph.Disconnect();
-            standIn.Dispose();
+            base.Dispose();
         }
 
         void Click(string name) {

@@ -65,6 +65,19 @@ namespace NGN_3A_Control.NET.Tests {
     }
 
     /// <summary>
+    /// Tests against a stand-in of their own, with the Neph that each test connects to it.
+    /// </summary>
+    public abstract class StandInTests : TestBase, IDisposable {
+        protected readonly StandIn standIn = new StandIn();
+        protected Neph neph;
+
+        public virtual void Dispose() {
+            if (neph != null) neph.Disconnect();
+            standIn.Dispose();
+        }
+    }
+
+    /// <summary>
     /// Starts the instrument's stand-in (stubs/neph_stub.py) on a pseudo-terminal of its own and
     /// collects the commands it prints.
     /// </summary>
