@@ -107,9 +107,15 @@ namespace NGN_3A_Control.NET.Tests {
             Assert.True(ready.Wait(10000), "the stand-in did not start");
         }
 
-        /// <summary>The commands the stand-in received so far.</summary>
+        /// <summary>
+        /// The commands the stand-in received so far; it waits a moment first, as the stand-in's
+        /// printed lines reach this process a little after its replies reach the port.
+        /// </summary>
         public List<string> Received {
-            get { lock (lines) return lines.Skip(1).ToList(); }
+            get {
+                Thread.Sleep(150);
+                lock (lines) return lines.Skip(1).ToList();
+            }
         }
 
         /// <summary>A Neph on the stand-in's port, opened and, if asked, in the serial loop.</summary>
