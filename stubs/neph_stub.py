@@ -33,7 +33,6 @@ class Instrument:
         if args.clock:
             self.clock_offset = datetime.datetime.strptime(args.clock, "%y%m%d%H%M") - datetime.datetime.now()
         self.clock_parts = {}
-        self.zeros = self.spans = 0
         self.settings = dict(serial=7, run_mode=1, post=1, integration=60, intervals=60,
                              cal_span=500, cal_zero=20, current_zero=18, span_bscat=12.34,
                              cst=1.5, bmass=0, run_hours=1234, low_lamp=100, volts=12.0,
@@ -115,10 +114,8 @@ class Instrument:
         elif letter in "RYDT":
             self.set_clock(letter, value)
         elif letter == "Z":
-            self.zeros += 1
             self.settings["current_zero"] = self.settings["cal_zero"]
         elif letter == "X":
-            self.spans += 1
             self.settings["span_bscat"] = self.settings["cal_span"] / 10
         elif letter in self.WRITES:
             name, decode = self.WRITES[letter]

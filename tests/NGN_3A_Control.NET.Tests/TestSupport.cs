@@ -36,11 +36,10 @@ namespace NGN_3A_Control.NET.Tests {
         /// Runs the action from a Windows Forms timer after the given delay, so it can press a
         /// button or close a window while a modal loop or a test loop runs.
         /// </summary>
-        protected static System.Windows.Forms.Timer After(int milliseconds, Action action) {
+        protected static void After(int milliseconds, Action action) {
             var timer = new System.Windows.Forms.Timer { Interval = milliseconds };
             timer.Tick += (s, e) => { timer.Stop(); action(); };
             timer.Start();
-            return timer;
         }
 
         /// <summary>
@@ -87,14 +86,14 @@ namespace NGN_3A_Control.NET.Tests {
         readonly List<string> lines = new List<string>();
         readonly ManualResetEventSlim ready = new ManualResetEventSlim();
 
-        public StandIn(string options = "--period 0.5 --loop-delay 0.3 --systest 2 --clock 2003150914") {
+        public StandIn() {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "neph_stub.py"))) {
                 dir = Path.GetDirectoryName(dir);
             }
             Port = Path.Combine(Path.GetTempPath(), "neph-" + Guid.NewGuid().ToString("N"));
             process = Process.Start(new ProcessStartInfo("python3",
-                "\"" + Path.Combine(dir, "stubs", "neph_stub.py") + "\" \"" + Port + "\" " + options) {
+                "\"" + Path.Combine(dir, "stubs", "neph_stub.py") + "\" \"" + Port + "\" --period 0.5 --loop-delay 0.3 --systest 2 --clock 2003150914") {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
