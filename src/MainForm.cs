@@ -138,6 +138,9 @@ namespace NGN_3A_Control.NET {
                 return;
             }
             runOnDevice(() => {
+                while (myNeph.ReceiveBufferCount > 0) {
+                    myNeph.ReadByteFromReceiveBuffer();
+                }
                 myNeph.EnterRunMode();
                 trialRunning = true;
                 StartStopBTN.Text = Properties.Resources.BtnTxt_Stop;

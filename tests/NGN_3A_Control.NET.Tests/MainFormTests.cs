@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -84,6 +85,25 @@ namespace NGN_3A_Control.NET.Tests {
             Assert.All(logged, line => Assert.Contains(" B=", line));
             Assert.Equal(logged, File.ReadAllLines(DocWriter.GetCurrentLoggingFile()));
             Assert.Contains(logged.Last(), Find<TextBox>(form, "DataTB").Text);
+        }
+
+        [Fact]
+        public void ATrialLogsNoLineSentBeforeItStarted() {
+            DocWriter.CloseFile();
+            Connect();
+            Click("StartStopBTN");
+            Pump(1200);
+            Click("StartStopBTN");
+            int firstTrial = File.ReadAllLines(DocWriter.GetCurrentLoggingFile()).Length;
+            Pump(3000);
+            Click("StartStopBTN");
+            Pump(1200);
+            Click("StartStopBTN");
+            DateTime[] stamps = File.ReadAllLines(DocWriter.GetCurrentLoggingFile())
+                .Select(line => DateTime.ParseExact(line.Substring(0, 15), "yyMMdd HH:mm:ss", CultureInfo.InvariantCulture)).ToArray();
+
+            Assert.InRange(firstTrial, 1, stamps.Length - 1);
+            Assert.True((stamps[firstTrial] - stamps[firstTrial - 1]).TotalSeconds >= 2, "the pause is missing from the log");
         }
 
         [Fact]
