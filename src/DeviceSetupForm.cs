@@ -140,8 +140,6 @@ namespace NGN_3A_Control.NET {
             }
             catch (Exception ex) {
                 MessageBox.Show(ex.Message);
-                // Rethrown after the message, so the error also reaches the caller.
-                throw;
             }
             finally {
                 this.Cursor = Cursors.Default;
@@ -162,11 +160,13 @@ namespace NGN_3A_Control.NET {
 
         private void IntervalsTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
+            double val;
             // Truncates to a whole number before the range check and writes it back, e.g. "12.7"
-            // becomes "12". Empty or non-numeric text throws here.
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
+            // becomes "12". Empty or non-numeric text is left as it is and fails the check.
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
             // Accepts 10 to 9999 inclusive.
-            if(int.Parse(tb.Text) < 10 ||int.Parse(tb.Text) > 9999 ) {
+            if(!isNumber || int.Parse(tb.Text) < 10 ||int.Parse(tb.Text) > 9999 ) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valIntervals);
                 // Focus goes back to the form while the field stays flagged, and Submit refuses to
                 // send.
@@ -179,8 +179,10 @@ namespace NGN_3A_Control.NET {
 
         private void CstTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            // Accepts 0.1 to 99.99; refreshPostData shows this value with two decimals.
-            if(double.Parse(tb.Text) <0.1 || double.Parse(tb.Text) > 99.99) {
+            double val;
+            // Accepts 0.1 to 99.99; refreshPostData shows this value with two decimals. Empty or
+            // non-numeric text fails.
+            if(!double.TryParse(tb.Text, out val) || val <0.1 || val > 99.99) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valCst);
                 this.Focus();
             }
@@ -191,9 +193,12 @@ namespace NGN_3A_Control.NET {
 
         private void LowLampLimitCB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
+            double val;
+            // Empty or non-numeric text is left as it is and fails the check.
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
             // Accepts 1 to 9999 after truncation.
-            if (int.Parse(tb.Text) < 1 || int.Parse(tb.Text) > 9999) {
+            if (!isNumber || int.Parse(tb.Text) < 1 || int.Parse(tb.Text) > 9999) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valLowLamp);
                 this.Focus();
             }
@@ -225,11 +230,12 @@ namespace NGN_3A_Control.NET {
         }
 
         private void SerialNumTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
-            // Treats non-numeric text as a failure; the valid range is 1 to 255 inclusive.
+            // Treats non-numeric text as a failure; the valid range is 1 to 255 inclusive. An empty
+            // field passes, as Submit skips it.
             int val = 0;
             bool failed = true;
             if(!Int32.TryParse(SerialNumTB.Text,out val)) {
-                failed = true;
+                failed = SerialNumTB.Text.Length > 0;
             }
             else {
                 if (val <= 0 || val > 255) {
@@ -286,9 +292,11 @@ namespace NGN_3A_Control.NET {
 
         private void TSetpointTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
-            // Accepts 0 to 99 after truncation.
-            if (int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 99) {
+            double val;
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
+            // Accepts 0 to 99 after truncation; an empty field passes, as Submit skips it.
+            if (tb.Text.Length > 0 && (!isNumber || int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 99)) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valTSetpoint);
                 this.Focus();
             }
@@ -299,9 +307,12 @@ namespace NGN_3A_Control.NET {
 
         private void IntegrationTimeTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
+            double val;
+            // Empty or non-numeric text is left as it is and fails the check.
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
             // Accepts 1 to 255 after truncation.
-            if (int.Parse(tb.Text) < 1 || int.Parse(tb.Text) > 255) {
+            if (!isNumber || int.Parse(tb.Text) < 1 || int.Parse(tb.Text) > 255) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valIntTime);
                 this.Focus();
             }
@@ -312,9 +323,11 @@ namespace NGN_3A_Control.NET {
 
         private void RHSetpointTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
-            // Accepts 0 to 99 after truncation.
-            if (int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 99) {
+            double val;
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
+            // Accepts 0 to 99 after truncation; an empty field passes, as Submit skips it.
+            if (tb.Text.Length > 0 && (!isNumber || int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 99)) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valRHSetpoint);
                 this.Focus();
             }
@@ -326,9 +339,11 @@ namespace NGN_3A_Control.NET {
 
         private void RHSlopeTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
-            // Accepts 0 to 9999 after truncation.
-            if (int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 9999) {
+            double val;
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
+            // Accepts 0 to 9999 after truncation; an empty field passes, as Submit skips it.
+            if (tb.Text.Length > 0 && (!isNumber || int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 9999)) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valRHSlope);
                 this.Focus();
             }
@@ -340,9 +355,11 @@ namespace NGN_3A_Control.NET {
 
         private void RHZeroTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
-            // Accepts 0 to 9999 after truncation.
-            if (int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 9999) {
+            double val;
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
+            // Accepts 0 to 9999 after truncation; an empty field passes, as Submit skips it.
+            if (tb.Text.Length > 0 && (!isNumber || int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 9999)) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.varRHOffset);
                 this.Focus();
             }
@@ -353,9 +370,12 @@ namespace NGN_3A_Control.NET {
 
         private void CalZeroTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
+            double val;
+            // Empty or non-numeric text is left as it is and fails the check.
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
             // Accepts 0 to 255 after truncation.
-            if (int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 255) {
+            if (!isNumber || int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 255) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valCalZero);
                 this.Focus();
             }
@@ -366,9 +386,12 @@ namespace NGN_3A_Control.NET {
 
         private void CalSpanTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
-            tb.Text = ((int)double.Parse(tb.Text)).ToString();
+            double val;
+            // Empty or non-numeric text is left as it is and fails the check.
+            bool isNumber = double.TryParse(tb.Text, out val);
+            if (isNumber) tb.Text = ((int)val).ToString();
             // Accepts 0 to 999 after truncation.
-            if (int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 999) {
+            if (!isNumber || int.Parse(tb.Text) < 0 || int.Parse(tb.Text) > 999) {
                 errorProvider1.SetError((Control)sender, Properties.Resources.valCalSpan);
                 this.Focus();
             }

@@ -24,6 +24,11 @@ namespace NGN_3A_Control.NET.Tests {
             return Find<Control>(form, name).Text;
         }
 
+        string Error(string name) {
+            var errors = (ErrorProvider)typeof(DeviceSetupForm).GetField("errorProvider1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return errors.GetError(Find<Control>(form, name));
+        }
+
         void Enter(string name, string text) {
             var field = Find<TextBox>(form, name);
             field.Focus();
@@ -69,7 +74,7 @@ namespace NGN_3A_Control.NET.Tests {
             Enter("CstTB", "2.5");
             Enter("InsideTempCorrTB", "-2.5");
             Find<CheckBox>(form, "UseRhForHeaterCB").Checked = true;
-            Find<TextBox>(form, "RHSlopeTB").Text = "";
+            Enter("RHSlopeTB", "");
             Find<Button>(form, "SubmitBTN").PerformClick();
 
             Assert.Equal(new[] { "NO0003", "Nb0001", "NC0300", "Nc0250", "NK1075", "Nt0000", "N@Pxxx" },
@@ -88,6 +93,7 @@ namespace NGN_3A_Control.NET.Tests {
         [InlineData("CstTB", "99.991")]
         [InlineData("InsideTempCorrTB", "15.6")]
         [InlineData("CalSpanTB", "1000")]
+        [InlineData("IntervalsTB", "")]
         public void AFieldOutOfRangeStopsSubmit(string field, string value) {
             Enter(field, value);
             var messages = CloseMessageBox();
@@ -97,9 +103,28 @@ namespace NGN_3A_Control.NET.Tests {
             Assert.Equal(new[] { Properties.Resources.vaildationFailed }, messages);
             Assert.Equal(sent, standIn.Received.Count);
             if (field == "CalSpanTB") {
-                var errors = (ErrorProvider)typeof(DeviceSetupForm).GetField("errorProvider1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.Equal(Properties.Resources.valCalSpan, errors.GetError(Find<Control>(form, field)));
+                Assert.Equal(Properties.Resources.valCalSpan, Error(field));
             }
+        }
+
+        [Theory]
+        [InlineData("SerialNumTB")]
+        [InlineData("RHSlopeTB")]
+        public void AnEmptyFieldThatSubmitSkipsIsNotFlagged(string field) {
+            Enter(field, "");
+
+            Assert.Equal("", Error(field));
+            Assert.Equal("", Text(field));
+        }
+
+        [Fact]
+        public void ATextSubmitCannotReadIsReportedAndSubmitReturns() {
+            Enter("InsideTempCorrTB", "-");
+            var messages = CloseMessageBox();
+            Find<Button>(form, "SubmitBTN").PerformClick();
+
+            Assert.Equal(new[] { Assert.Throws<FormatException>(() => decimal.Parse("-")).Message }, messages);
+            Assert.True(form.Visible);
         }
 
         [Fact]
