@@ -253,12 +253,12 @@ namespace NGN_3A_Control.NET
                     try
                     {
                         buff = this.mySerialPort.ReadLine();
+                        postData.Add(buff);
                     }
                     catch
                     {
                         // oops. couldn't read the line!
                     }
-                    postData.Add(buff);
                     if (buff.Contains("PRESSURE"))
                     {
                         break;

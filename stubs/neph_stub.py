@@ -5,7 +5,7 @@ It opens a pseudo-terminal, links it under the path given on the command line, a
 instrument's protocol as src/Neph.cs writes and reads it, from a state of its own: its settings,
 its clock and its mode (run mode, serial loop or system test). It prints each command it receives.
 
-    python3 stubs/neph_stub.py /tmp/neph-port [--period 2] [--loop-delay 1] [--systest 5] [--clock yyMMddHHmm]
+    python3 stubs/neph_stub.py /tmp/neph-port [--period 2] [--loop-delay 1] [--listing-delay 0] [--systest 5] [--clock yyMMddHHmm]
 
 Mono opens the link's pseudo-terminal with stubs/ptyioctl.so loaded through LD_PRELOAD.
 """
@@ -28,6 +28,7 @@ class Instrument:
         self.mode = "run"
         self.loop_at = None        # when the serial loop banner is due
         self.systest_until = None  # when the system test ends
+        self.listing_at = None     # when the self-check listing is due
         self.next_data = time.time() + args.period
         self.clock_offset = datetime.timedelta()
         if args.clock:
@@ -96,7 +97,8 @@ class Instrument:
             r = self.readings()
             test = value[0]
             if test == "P":
-                return self.listing()
+                self.listing_at = time.time() + self.args.listing_delay
+                return []
             if test == "A":
                 return [" ".join("CH%d=%04d" % (i, int(v * 10) % 10000)
                                  for i, v in enumerate(sorted(r.values())))]
@@ -134,8 +136,11 @@ class Instrument:
             self.clock_offset = target - datetime.datetime.now()
 
     def due(self):
-        """Replies that time brings: the serial loop banner, the end of a system test, data lines."""
+        """Replies that time brings: the serial loop banner, the listing, the end of a system test, data lines."""
         t, out = time.time(), []
+        if self.listing_at and t >= self.listing_at:
+            self.listing_at = None
+            out += self.listing()
         if self.loop_at and t >= self.loop_at:
             self.loop_at, self.mode = None, "serial"
             out.append("SERIAL LOOP")
@@ -167,6 +172,7 @@ def main():
     parser.add_argument("link", help="path of the symbolic link to the pseudo-terminal")
     parser.add_argument("--period", type=float, default=2.0, help="seconds between data lines in run mode")
     parser.add_argument("--loop-delay", type=float, default=1.0, help="seconds before the serial loop banner")
+    parser.add_argument("--listing-delay", type=float, default=0.0, help="seconds before the self-check listing")
     parser.add_argument("--systest", type=float, default=5.0, help="seconds a system test runs")
     parser.add_argument("--clock", help="the clock's start, yyMMddHHmm (default: this computer's clock)")
     args = parser.parse_args()

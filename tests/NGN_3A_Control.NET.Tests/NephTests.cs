@@ -56,6 +56,19 @@ namespace NGN_3A_Control.NET.Tests {
         }
 
         [Fact]
+        public void RefreshPostInfoWaitsForAListingThatStartsLate() {
+            using (var slow = new StandIn("--listing-delay 0.3")) {
+                neph = slow.Connect();
+                neph.RefreshPostInfo();
+                neph.Disconnect();
+            }
+
+            Assert.Equal("NEPH STAND-IN 007", neph.DeviceIdentifier);
+            Assert.Equal(7, neph.SerialNumber);
+            Assert.Equal(0.0m, neph.PressureCal);
+        }
+
+        [Fact]
         public void SettingsWrittenAreReadBack() {
             neph = standIn.Connect();
             neph.RefreshPostInfo();

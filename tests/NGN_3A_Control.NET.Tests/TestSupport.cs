@@ -86,14 +86,14 @@ namespace NGN_3A_Control.NET.Tests {
         readonly List<string> lines = new List<string>();
         readonly ManualResetEventSlim ready = new ManualResetEventSlim();
 
-        public StandIn() {
+        public StandIn(string options = "") {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "neph_stub.py"))) {
                 dir = Path.GetDirectoryName(dir);
             }
             Port = Path.Combine(Path.GetTempPath(), "neph-" + Guid.NewGuid().ToString("N"));
             process = Process.Start(new ProcessStartInfo("python3",
-                "\"" + Path.Combine(dir, "stubs", "neph_stub.py") + "\" \"" + Port + "\" --period 0.5 --loop-delay 0.3 --systest 2 --clock 2003150914") {
+                "\"" + Path.Combine(dir, "stubs", "neph_stub.py") + "\" \"" + Port + "\" --period 0.5 --loop-delay 0.3 --systest 2 --clock 2003150914 " + options) {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
