@@ -16,9 +16,12 @@ namespace NGN_3A_Control.NET {
         }
 
         private void ADPortsBTN_Click(object sender, EventArgs e) {
+            // Refused while another test runs, e.g. when clicked during the D/A wait.
+            if (TestInProgress) {
+                MessageBox.Show(Properties.Resources.tstInProgress);
+                return;
+            }
             try {
-                // Only warns; the test still starts afterwards.
-                if (TestInProgress) MessageBox.Show(Properties.Resources.tstInProgress);
                 TestInProgress = true;
                 myNeph.StartADPortTest();
                 textBox1.Text = Properties.Resources.msgStartingTest;
@@ -51,8 +54,11 @@ namespace NGN_3A_Control.NET {
         }
 
         private void DAPortsBTN_Click(object sender, EventArgs e) {
+            if (TestInProgress) {
+                MessageBox.Show(Properties.Resources.tstInProgress);
+                return;
+            }
             try {
-                if (TestInProgress) MessageBox.Show(Properties.Resources.tstInProgress);
                 TestInProgress = true;
                 myNeph.StartDAPortTest();
                 textBox1.Text = Properties.Resources.msgStartingTest;
@@ -86,7 +92,7 @@ namespace NGN_3A_Control.NET {
         }
 
         /// <summary>
-        /// Blocks closing, including via the title bar, while a port test holds TestInProgress.
+        /// Blocks closing, including via the title bar, while a test holds TestInProgress.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e) {
             if (TestInProgress) e.Cancel = true;
@@ -94,6 +100,11 @@ namespace NGN_3A_Control.NET {
         }
 
         private void TempBTN_Click(object sender, EventArgs e) {
+            if (TestInProgress) {
+                MessageBox.Show(Properties.Resources.tstInProgress);
+                return;
+            }
+            TestInProgress = true;
             stopTempTest = false;
             foreach (Control ctrl in this.Controls) {
                 if (ctrl.GetType() == typeof(Button)) ctrl.Enabled = false;
@@ -146,6 +157,7 @@ namespace NGN_3A_Control.NET {
             // Reset so the next click starts clean even if Stop was pressed while the loop was
             // winding down.
             stopTempTest = false;
+            TestInProgress = false;
         }
 
         private void StopTempTestBTN_Click(object sender, EventArgs e) {
@@ -160,6 +172,11 @@ namespace NGN_3A_Control.NET {
         }
 
         private void PressureBTN_Click(object sender, EventArgs e) {
+            if (TestInProgress) {
+                MessageBox.Show(Properties.Resources.tstInProgress);
+                return;
+            }
+            TestInProgress = true;
             stopPressureTest = false;
             foreach (Control ctrl in this.Controls) {
                 if (ctrl.GetType() == typeof(Button)) ctrl.Enabled = false;
@@ -198,9 +215,15 @@ namespace NGN_3A_Control.NET {
 
             PressureProgressBar.Visible = false;
             stopPressureTest = false;
+            TestInProgress = false;
         }
 
         private void RHSensBTN_Click(object sender, EventArgs e) {
+            if (TestInProgress) {
+                MessageBox.Show(Properties.Resources.tstInProgress);
+                return;
+            }
+            TestInProgress = true;
             stopRHTest = false;
             foreach (Control ctrl in this.Controls) {
                 if (ctrl.GetType() == typeof(Button)) ctrl.Enabled = false;
@@ -238,6 +261,7 @@ namespace NGN_3A_Control.NET {
             StopRHTestBTN.Visible = false;
             RHProgressBar.Visible = false;
             stopRHTest = false;
+            TestInProgress = false;
         }
 
         private void StopRHTestBTN_Click(object sender, EventArgs e) {

@@ -51,9 +51,16 @@ namespace NGN_3A_Control.NET.Tests {
         [InlineData("PressureBTN", "StopPressureTestBtn", "P=", "N@Bxxx")]
         [InlineData("RHSensBTN", "StopRHTestBTN", "RH", "N@Hxxx")]
         public void AReadingRepeatsUntilStopped(string start, string stop, string reading, string command) {
-            After(1500, () => Click(stop));
+            bool closedMeanwhile = true;
+            After(1500, () => {
+                // As from the title bar: closing is refused while the reading repeats.
+                form.Close();
+                closedMeanwhile = !form.Visible;
+                Click(stop);
+            });
             Click(start);
 
+            Assert.False(closedMeanwhile);
             Assert.Contains(reading, Find<TextBox>(form, "textBox1").Text);
             Assert.True(standIn.Received.Count(c => c == command) > 1);
             Assert.False(Find<Button>(form, stop).Visible);
