@@ -202,9 +202,9 @@ namespace NGN_3A_Control.NET
         /// <param name="filename"></param>
         internal static void OpenDataFile(string filename)
         {
-            // The extension check only looks for "txt" anywhere in the extension and is
-            // case-sensitive, so ".TXT" throws.
-            if (!Path.GetExtension(filename).Contains("txt")) {
+            // The extension check only looks for "txt" anywhere in the extension, in any case, so
+            // ".TXT" opens too.
+            if (!Path.GetExtension(filename).ToLowerInvariant().Contains("txt")) {
                 throw new ApplicationException("File must be .txt");
             }
             // No text is copied here; lines logged before this call stay in the temp file, and new
