@@ -250,7 +250,7 @@ namespace NGN_3A_Control.NET {
             resources.ApplyResources(this.LowLampLimitTB, "LowLampLimitTB");
             this.LowLampLimitTB.Name = "LowLampLimitTB";
             this.LowLampLimitTB.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TB_KeyPress);
-            this.LowLampLimitTB.Validating += new System.ComponentModel.CancelEventHandler(this.LowLampLimitCB_Validating);
+            this.LowLampLimitTB.Validating += new System.ComponentModel.CancelEventHandler(this.LowLampLimitTB_Validating);
             // 
             // label16
             // 

@@ -191,7 +191,7 @@ namespace NGN_3A_Control.NET {
             }
         }
 
-        private void LowLampLimitCB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
+        private void LowLampLimitTB_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             TextBox tb = sender as TextBox;
             double val;
             // Empty or non-numeric text is left as it is and fails the check.

@@ -121,7 +121,7 @@ namespace NGN_3A_Control.NET {
             resources.ApplyResources(this.StopPressureTestBtn, "StopPressureTestBtn");
             this.StopPressureTestBtn.Name = "StopPressureTestBtn";
             this.StopPressureTestBtn.UseVisualStyleBackColor = true;
-            this.StopPressureTestBtn.Click += new System.EventHandler(this.button1_Click);
+            this.StopPressureTestBtn.Click += new System.EventHandler(this.StopPressureTestBtn_Click);
             // 
             // PressureProgressBar
             // 

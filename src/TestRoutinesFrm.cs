@@ -164,10 +164,7 @@ namespace NGN_3A_Control.NET {
             stopTempTest = true;
         }
 
-        /// <summary>
-        /// Handler of StopPressureTestBtn, wired in the designer.
-        /// </summary>
-        private void button1_Click(object sender, EventArgs e) {
+        private void StopPressureTestBtn_Click(object sender, EventArgs e) {
             stopPressureTest = true;
         }
 
