@@ -27,7 +27,7 @@ namespace NGN_3A_Control.NET {
                 textBox1.Text = Properties.Resources.msgStartingTest;
                 // Lets the status text paint before the blocking read below.
                 Application.DoEvents();
-                textBox1.Text=testLoop();
+                textBox1.Text=readTestReply();
             }
             catch (Exception ex) {
                 MessageBox.Show(ex.Message);
@@ -39,14 +39,10 @@ namespace NGN_3A_Control.NET {
         }
 
         /// <summary>
-        /// Returns one line from the instrument, waiting up to 3000 for it; t0 is not used.
+        /// Returns one line from the instrument, waiting up to 3000 ms for it.
         /// </summary>
-        private string testLoop() {
-            DateTime t0 = DateTime.Now;
-            String newS = "";
-
-            newS = myNeph.ReadLineFromReceiveBuffer(3000);
-            return newS;
+        private string readTestReply() {
+            return myNeph.ReadLineFromReceiveBuffer(3000);
         }
 
         private void CloseBtn_Click(object sender, EventArgs e) {
