@@ -109,11 +109,10 @@ namespace NGN_3A_Control.NET
         /// <param name="fullPath"></param>
         public static void SaveDocumentAs(string fullPath)
         {
-            var myPath = fullPath;
             // Saving again to the file that is already being logged into returns early; without
             // this, the file's own text would be appended to itself and every line would be
             // doubled.
-            if ((myDocumentSaveState == DocumentSaveState.SAVED_FILE) && (myPath == savedFilePath)) 
+            if ((myDocumentSaveState == DocumentSaveState.SAVED_FILE) && (fullPath == savedFilePath)) 
             {
                 return;
             }//end of if the file is already saved
@@ -138,14 +137,14 @@ namespace NGN_3A_Control.NET
             }//end of reading the data
             // This appends rather than overwrites, so choosing an existing file adds the current
             // log after its contents.
-            System.IO.File.AppendAllText(myPath, myText.ToString());
+            System.IO.File.AppendAllText(fullPath, myText);
             // From here on WriteLine appends to the saved file, while the temp file is left in
             // place on disk.
-            savedFilePath = myPath;
+            savedFilePath = fullPath;
             // The folder is remembered so the next save dialog can start there through
             // DefaultSaveFileDirectory.
             Properties.Settings.Default.DefaultSaveDir = 
-                                Path.GetDirectoryName(myPath);
+                                Path.GetDirectoryName(fullPath);
             Properties.Settings.Default.Save();
 
             myDocumentSaveState = DocumentSaveState.SAVED_FILE;

@@ -827,9 +827,7 @@ namespace NGN_3A_Control.NET
                     break;
                 }
                 else{
-                    DateTime tmpDT = DateTime.Now;
-                    TimeSpan diffDT = tmpDT.Subtract(dt1);
-                    if (!retried && diffDT.TotalSeconds >= 6)
+                    if (!retried && DateTime.Now.Subtract(dt1).TotalSeconds >= 6)
                     {
                         retried = true;
                         this.mySerialPort.Write("NM");  // try to enter serial loop again
@@ -840,7 +838,7 @@ namespace NGN_3A_Control.NET
                     // The elapsed seconds are passed as the sender object so a progress display
                     // can follow the wait. Any exception, including having no subscriber, is
                     // ignored.
-                    this.entering_serial_mode_update_event(((double)DateTime.Now.Subtract(dt1).TotalSeconds), EventArgs.Empty);
+                    this.entering_serial_mode_update_event(DateTime.Now.Subtract(dt1).TotalSeconds, EventArgs.Empty);
                 }
                 catch
                 { }
@@ -944,27 +942,27 @@ namespace NGN_3A_Control.NET
         {
             add
             {
-                EventHandler eventHandler = this.entering_serial_mode_update_event;
-                EventHandler eventHandler2;
+                EventHandler current = this.entering_serial_mode_update_event;
+                EventHandler expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.entering_serial_mode_update_event, value2, eventHandler2);
+                    expected = current;
+                    EventHandler combined = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.entering_serial_mode_update_event, combined, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler eventHandler = this.entering_serial_mode_update_event;
-                EventHandler eventHandler2;
+                EventHandler current = this.entering_serial_mode_update_event;
+                EventHandler expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.entering_serial_mode_update_event, value2, eventHandler2);
+                    expected = current;
+                    EventHandler remaining = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.entering_serial_mode_update_event, remaining, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
         #endregion //Events
